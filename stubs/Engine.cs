@@ -220,7 +220,7 @@ namespace UnityEngine
 			}
 			foreach (var i in invokes.Where(i => i.due <= Time.time).ToList()) {
 				invokes.Remove(i);
-				if (!i.owner.destroyed) i.owner.Send(i.method);
+				i.owner.Send(i.method);
 			}
 			// The frame waits for a fetch, so that its time counts as one frame.
 			Resume(w => w == null || w is WWW www && www.Finish());
