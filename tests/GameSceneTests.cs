@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using Observer;
 using UnityEngine;
 using UnityEngine.UI;
@@ -40,10 +39,10 @@ public class GameSceneTests : Play
 		Assert.True(X("allGround") < stopped - 2);
 
 		var first = Scenes.Find("Ground0");
-		Assert.Empty(first.transform.children());
+		Assert.Empty(first.transform.Children());
 		Ground.SwapBG(first);
 		Assert.Equal(X("Ground2") + 20, first.transform.position.x, 3);
-		Assert.Equal(2, first.transform.children().Count());
+		Assert.Equal(2, first.transform.Children().Count());
 		Assert.Same(first, Ground.listBG.Last());
 	}
 
@@ -51,9 +50,9 @@ public class GameSceneTests : Play
 	public void EverySegmentButTheFirstGetsTheLevelsObstacles()
 	{
 		Load("Map1");
-		Assert.Empty(Scenes.Find("Ground0").transform.children());
+		Assert.Empty(Scenes.Find("Ground0").transform.Children());
 		foreach (var segment in new[] { "Ground1", "Ground2" }) {
-			var obstacles = Scenes.Find(segment).transform.children().ToList();
+			var obstacles = Scenes.Find(segment).transform.Children().ToList();
 			Assert.Equal(new[] { "Zombie(Clone)", "Bird(Clone)" }, obstacles.Select(o => o.gameObject.name));
 			Assert.Equal(new Vector3(-4, -2, 0), obstacles[0].localPosition);
 			Assert.Equal(new Vector3(5, 2, 0), obstacles[1].localPosition);
@@ -171,6 +170,6 @@ public class GameSceneTests : Play
 
 static class TransformExtensions
 {
-	public static System.Collections.Generic.IEnumerable<Transform> children(this Transform t) =>
+	public static System.Collections.Generic.IEnumerable<Transform> Children(this Transform t) =>
 		Host.Objects.Select(o => o.transform).Where(c => c.parent == t);
 }
