@@ -56,12 +56,12 @@ static void Click(string target, string arg)
 	var dot = target.LastIndexOf('.');
 	var gameObject = Scenes.Find(target[..dot]);
 	var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-	var component = gameObject?.Components.FirstOrDefault(c => c.GetType().GetMethod(target[(dot + 1)..], flags) != null);
-	if (component == null) {
+	var (component, method) = (gameObject?.Components ?? new Component[0])
+		.Select(c => (c, c.GetType().GetMethod(target[(dot + 1)..], flags))).FirstOrDefault(p => p.Item2 != null);
+	if (method == null) {
 		Console.WriteLine("No object with that method: " + target);
 		return;
 	}
-	var method = component.GetType().GetMethod(target[(dot + 1)..], flags);
 	var args = method.GetParameters().Select(p =>
 		p.ParameterType == typeof(string) ? arg :
 		p.ParameterType == typeof(GameObject) ? Scenes.Find(arg) :

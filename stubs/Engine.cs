@@ -264,8 +264,8 @@ namespace UnityEngine
 			o.destroyed = o.transform.destroyed = true;
 			objects.Remove(o);
 			o.components.ForEach(c => c.destroyed = true);
-			invokes.RemoveAll(i => i.owner.go == o);
-			waiting.RemoveAll(w => w.owner.go == o);
+			invokes.RemoveAll(i => ReferenceEquals(i.owner.go, o));
+			waiting.RemoveAll(w => ReferenceEquals(w.owner.go, o));
 			o.transform.children.ForEach(t => Kill(t.gameObject));
 		}
 
