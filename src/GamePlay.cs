@@ -18,7 +18,7 @@ public class GamePlay : MonoBehaviour {
 	}
 	public void loadAdsTH2(){
 		this.interAdControl.loadAds ("back_to_menu");
-		// The loading object stays active until HandleAdLoaded gets back_to_menu.
+		// The loading object stays active until HandleAdLoaded or HandleAdError gets back_to_menu.
 		this.loadingTH2.SetActive (true);
 	}
 	public void showAdsTH2(){
@@ -78,6 +78,12 @@ public class GamePlay : MonoBehaviour {
 		this.interAdControl.showTest ("HandleAdLoaded event received with param = "+args.param);
 	}
 	public void HandleAdError(object sender, AdListenerEventAgr args){
+		// A failed load ends its loading indicator too.
+		if (args.param == "back_to_menu") {
+			this.loadingTH2.SetActive (false);
+		} else if (args.param == "game_over"){
+			this.loadingTH3.SetActive (false);
+		}
 		// The flags are cleared when the ad is shown, so this branch runs only if an error comes
 		// after a load but before showing.
 		if (args.param == "back_to_menu" && this.isLoadedBackToMenu == true) {

@@ -29,6 +29,11 @@ public class StartGame : MonoBehaviour
 				// Handlers are attached before loading starts so that the loaded event reaches
 				// HandleAdLoaded.
 				interAdControl.loadAds ("play_game");
+				// Sound turned off in an earlier session stays off.
+				if (PlayerPrefs.GetInt ("sound") != 0) {
+						GetComponent<AudioSource>().Pause();
+						imgSound.sprite=SoundOff;
+				}
 		}
 
 		public void  HandleAdLoaded (object sender, AdListenerEventAgr args)

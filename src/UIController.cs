@@ -139,10 +139,11 @@ public class UIController : MonoBehaviour {
         // ReadPixels must run after rendering finishes, otherwise it reads an incomplete back
         // buffer.
         yield return new WaitForEndOfFrame ();
-        // A new texture is made on every game over and the old one is not destroyed.
+        // A new texture is made on every game over and the one it replaces is destroyed.
         Texture2D tex = new Texture2D (Screen.width, Screen.height);
         tex.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0);
         tex.Apply ();
+        Destroy (_rawScreenshot.texture);
         _rawScreenshot.texture = tex;
         objGameOver.SetActive (true);
         _camFilter.enabled = false;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 
 
@@ -24,11 +25,10 @@ public class XmlReader : MonoBehaviour
 		foreach (XmlNode mynode in nodes) {
 			Character character = new Character();
 			character.name = mynode.Attributes["name"].Value;
-			// float.Parse uses the current culture, so a decimal comma locale reads "1.5"
-			// differently or throws.
-			character.scale = new Vector3(float.Parse(mynode.Attributes["sx"].Value), float.Parse(mynode.Attributes["sy"].Value), 1);
+			// Numbers are read in the invariant culture, so a decimal comma locale reads "1.5" the same.
+			character.scale = new Vector3(float.Parse(mynode.Attributes["sx"].Value, CultureInfo.InvariantCulture), float.Parse(mynode.Attributes["sy"].Value, CultureInfo.InvariantCulture), 1);
 			// Z is fixed at 0 for position and 1 for scale, keeping actors on the 2D plane.
-			character.position = new Vector3(float.Parse(mynode.Attributes["x"].Value), float.Parse(mynode.Attributes["y"].Value), 0);
+			character.position = new Vector3(float.Parse(mynode.Attributes["x"].Value, CultureInfo.InvariantCulture), float.Parse(mynode.Attributes["y"].Value, CultureInfo.InvariantCulture), 0);
 
 			listCharacters.Add (character);
 		}

@@ -42,7 +42,7 @@ public class splControl : MonoBehaviour {
 		else
 		{
 			// The longer wait gives the start_app ad time to load. HandleAdLoaded cancels this
-			// timer.
+			// timer, or stops this request before it sets one.
 			Invoke ("ToMenu",10f);
 		}    
 	}
@@ -58,7 +58,8 @@ public class splControl : MonoBehaviour {
 
 	public void HandleAdLoaded(object sender, AdListenerEventAgr args){
 		// Once an ad has loaded, the splash waits for the dismiss or error event instead of the
-		// timer.
+		// timer, also one that a request still running would set.
+		StopAllCoroutines ();
 		CancelInvoke ("ToMenu");
 	}
 	public void HandleAdError(object sender, AdListenerEventAgr args){

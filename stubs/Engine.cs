@@ -22,8 +22,12 @@ namespace UnityEngine
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 
-		// Only whole objects are destroyed, at the end of the frame.
-		public static void Destroy(Object obj) => Host.doomed.Add((GameObject)obj);
+		// A whole object is destroyed at the end of the frame, an asset such as a texture at once; null is ignored.
+		public static void Destroy(Object obj)
+		{
+			if (obj is GameObject o) Host.doomed.Add(o);
+			else if (obj != null) obj.destroyed = true;
+		}
 		public static GameObject Instantiate(GameObject original) => Host.Clone(original);
 	}
 
@@ -47,12 +51,24 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool _enabled = true;
+		// As in Unity, a destroyed component's enabled can't be read or set.
+		public bool enabled {
+			get => Live()._enabled;
+			set => Live()._enabled = value;
+		}
+		Behaviour Live() => destroyed ? throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.") : this;
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public void StartCoroutine(IEnumerator routine) => Host.Step(this, routine);
+		public void StopAllCoroutines() => Host.waiting.RemoveAll(w => ReferenceEquals(w.owner, this));
 		public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
 		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 	}
@@ -146,7 +162,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<GameObject> doomed = new List<GameObject>();
 		internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
-		static readonly List<(MonoBehaviour owner, IEnumerator routine)> waiting = new List<(MonoBehaviour, IEnumerator)>();
+		internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> waiting = new List<(MonoBehaviour, IEnumerator)>();
 		static readonly List<(float due, Action action)> later = new List<(float, Action)>();
 		internal static string next;
 		internal static bool building;

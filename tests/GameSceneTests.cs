@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Observer;
 using UnityEngine;
@@ -49,7 +50,13 @@ public class GameSceneTests : Play
 	[Fact]
 	public void EverySegmentButTheFirstGetsTheLevelsObstacles()
 	{
+		// A decimal comma locale reads the level XML the same.
+		var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
 		Load("Map1");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Assert.Empty(Scenes.Find("Ground0").transform.Children());
 		foreach (var segment in new[] { "Ground1", "Ground2" }) {
 			var obstacles = Scenes.Find(segment).transform.Children().ToList();
@@ -94,6 +101,11 @@ public class GameSceneTests : Play
 		EventDispatcher.Instance.PostEvent(EventID.OnRespawn, null);
 		unseen.TakeDameTossFire(5);
 		Assert.Equal("20", coin.text);
+
+		// Hittable enemies left behind are destroyed, and a later game over reaches no listener of theirs.
+		Host.Run(20);
+		Assert.DoesNotContain(Host.Objects, o => o.GetComponent<BaseEnemy>() != null);
+		EventDispatcher.Instance.PostEvent(EventID.OnGameOver, null);
 	}
 
 	[Fact]

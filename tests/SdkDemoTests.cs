@@ -73,11 +73,16 @@ public class SdkDemoTests : Play
 	}
 
 	[Fact]
-	public void DemoGameGoesBackAtOnceWithNothingLoaded()
+	public void DemoGameEndsTheLoadingObjectsOfFailedLoadsAndGoesBackAtOnceWithNothingLoaded()
 	{
 		a.a.B.Fail = true;
 		Load("game");
 		var game = Get<GamePlay>("Game");
+		game.loadAdsTH2();
+		game.loadAdsTH3();
+		Host.Run(0.6f);
+		Assert.False(game.loadingTH2.activeSelf);
+		Assert.False(game.loadingTH3.activeSelf);
 		game.showAdsTH3();
 		Assert.Equal(1, Count("Show popup Game Over"));
 		game.showAdsTH2();

@@ -5,11 +5,12 @@ using UnityEngine;
 namespace Observer {
 	/// <summary>
 	/// Event bus of the loaded scene: made on first use and destroyed with the scene, so a scene load
-	/// starts it empty. A posted event reaches every listener of its id, in the order they registered.
+	/// starts it empty. A posted event reaches every listener of its id, in the order they registered;
+	/// a listener destroyed since then is dropped and not called.
 	/// </summary>
 	public class EventDispatcher : MonoBehaviour {
 		private static EventDispatcher _instance;
-		Dictionary<EventID, List<Action<object, object>>> _listeners = new Dictionary<EventID, List<Action<object, object>>> ();
+		Dictionary<EventID, List<(MonoBehaviour listener, Action<object, object> callback)>> _listeners = new Dictionary<EventID, List<(MonoBehaviour, Action<object, object>)>> ();
 
 		public static EventDispatcher Instance {
 			get {
@@ -20,17 +21,18 @@ namespace Observer {
 			}
 		}
 
-		public void RegisterListener (EventID eventID, Action<object, object> callback) {
+		public void RegisterListener (EventID eventID, MonoBehaviour listener, Action<object, object> callback) {
 			if (!_listeners.ContainsKey (eventID)) {
-				_listeners [eventID] = new List<Action<object, object>> ();
+				_listeners [eventID] = new List<(MonoBehaviour, Action<object, object>)> ();
 			}
-			_listeners [eventID].Add (callback);
+			_listeners [eventID].Add ((listener, callback));
 		}
 
 		public void PostEvent (EventID eventID, object sender, object param = null) {
 			if (_listeners.ContainsKey (eventID)) {
-				foreach (Action<object, object> callback in _listeners [eventID].ToArray ()) {
-					callback (sender, param);
+				_listeners [eventID].RemoveAll (l => l.listener == null);
+				foreach (var l in _listeners [eventID].ToArray ()) {
+					l.callback (sender, param);
 				}
 			}
 		}
@@ -38,7 +40,7 @@ namespace Observer {
 
 	public static class EventDispatcherExtension {
 		public static void RegisterListener (this MonoBehaviour listener, EventID eventID, Action<object, object> callback) {
-			EventDispatcher.Instance.RegisterListener (eventID, callback);
+			EventDispatcher.Instance.RegisterListener (eventID, listener, callback);
 		}
 
 		public static void PostEvent (this MonoBehaviour sender, EventID eventID, object param = null) {
