@@ -51,12 +51,13 @@ public class GameSceneTests : Play
 	public void EverySegmentButTheFirstGetsTheLevelsObstacles()
 	{
 		// A decimal comma locale reads the level XML the same.
+		var before = CultureInfo.CurrentCulture;
 		var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
 		comma.NumberFormat.NumberDecimalSeparator = ",";
 		comma.NumberFormat.NumberGroupSeparator = ".";
 		CultureInfo.CurrentCulture = comma;
 		Load("Map1");
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = before;
 		Assert.Empty(Scenes.Find("Ground0").transform.Children());
 		foreach (var segment in new[] { "Ground1", "Ground2" }) {
 			var obstacles = Scenes.Find(segment).transform.Children().ToList();
