@@ -34,27 +34,27 @@ namespace SDK.Api
 		/// <summary>
 		/// adsType is always empty. Handlers tell placements apart by param only.
 		/// </summary>
-		void IAdListener.onLoaded(string param1){
+		void IAdListener.onLoaded(string param){
 			AdListenerEventAgr agr = new AdListenerEventAgr ();
 			agr.adsType = string.Empty;
-			agr.param = param1;
+			agr.param = param;
 			agr.error = string.Empty;
 			this.AdLoaded(this, agr);
 		}
 		/// <summary>
 		/// error holds the client's message. param still names the placement that failed.
 		/// </summary>
-		void IAdListener.onError(string param1, string error1){
+		void IAdListener.onError(string param, string error){
 			AdListenerEventAgr agr = new AdListenerEventAgr ();
 			agr.adsType = string.Empty;
-			agr.param = param1;
-			agr.error = error1;
+			agr.param = param;
+			agr.error = error;
 			this.AdError(this, agr);
 		}
-		void IAdListener.onDismissed(string param1){
+		void IAdListener.onDismissed(string param){
 			AdListenerEventAgr agr = new AdListenerEventAgr ();
 			agr.adsType = string.Empty;
-			agr.param = param1;
+			agr.param = param;
 			agr.error = string.Empty;
 			this.AdDismissed(this, agr);
 		}
