@@ -10,7 +10,7 @@ public class StartGame : MonoBehaviour
 		public Sprite SoundOff;
 		BannerAdControl bannerAdControl;
 		InterstitialAdControl interAdControl;
-		bool isLoadedBackToMenu= false;
+		bool isLoadedPlayGame= false;
 		bool isLoadedGameOver= false;
 		public string package; 
 		void Start ()
@@ -39,7 +39,7 @@ public class StartGame : MonoBehaviour
 		public void  HandleAdLoaded (object sender, AdListenerEventAgr args)
 		{
 				if (args.param == "play_game") {
-						isLoadedBackToMenu = true;
+						isLoadedPlayGame = true;
 				} 
 		}
 
@@ -47,7 +47,7 @@ public class StartGame : MonoBehaviour
 		{
 				// Only leaves the menu if the ad had already loaded. An error before that leaves
 				// VaoGame on its direct load path.
-				if (args.param == "play_game" && isLoadedBackToMenu) {
+				if (args.param == "play_game" && isLoadedPlayGame) {
 						bannerAdControl.hideBanner ();
 						Application.LoadLevel ("Map1");
 				} 
@@ -87,7 +87,7 @@ public class StartGame : MonoBehaviour
 		public void VaoGame ()
 		{
 				// With an ad loaded, Map1 loads only after the ad is dismissed or raises an error.
-				if (isLoadedBackToMenu) {
+				if (isLoadedPlayGame) {
 						interAdControl.showAds ("play_game");
 				} else {
 						bannerAdControl.hideBanner ();
