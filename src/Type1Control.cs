@@ -22,7 +22,7 @@ public class Type1Control : MonoBehaviour {
 		// one gap.
 		_rectContent.sizeDelta = new Vector2 (0, sizeObj.y * ObjProfile.Length + distanceObj.y * (ObjProfile.Length - 1) + 100);
 		for (int i = 0; i < ObjProfile.Length; i++) {
-			GameObject obj = Instantiate (ObjMore) as GameObject;
+			GameObject obj = Instantiate (ObjMore);
 			// Tile i is centred (i + 0.5) tiles plus i gaps plus 50 up from the content's bottom
 			// edge, so tile 0 sits lowest. X is half the scroll view width.
 			obj.GetComponent<itemMoreGame> ().init (ObjProfile [i]._package, ObjProfile [i]._sprite, sizeObj, new Vector2 (_rect.sizeDelta.x / 2, -_rectContent.sizeDelta.y + ((i + 0.5f) * sizeObj.y + (i) * distanceObj.y + 50)), _rectContent.transform);

@@ -21,7 +21,7 @@ public class Type2Control : MonoBehaviour {
 		// width 150 with a gap of 10 give 600 + 30 + 100 = 730.
 		_rectContent.sizeDelta = new Vector2 (sizeObj.x*ObjProfile.Length+distanceObj.x*(ObjProfile.Length-1)+100,0);
 		for (int i = 0; i < ObjProfile.Length; i++) {
-			GameObject obj = Instantiate (ObjMore) as GameObject;
+			GameObject obj = Instantiate (ObjMore);
 			// X counts back from the content's right edge, so tile 0 is rightmost and 50 in from
 			// the edge. Y is half the scroll view height down.
 			obj.GetComponent<itemMoreGame>().init(ObjProfile[i]._package,ObjProfile[i]._sprite,sizeObj,new Vector2(_rectContent.sizeDelta.x-((i+0.5f)*sizeObj.x+(i)*distanceObj.x+50),-_rect.sizeDelta.y/2),_rectContent.transform);

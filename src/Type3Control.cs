@@ -16,7 +16,7 @@ public class Type3Control : MonoBehaviour {
 		// The integer Random.Range excludes its upper bound, so num is always a valid index. An
 		// empty array throws on the next line.
 		int num = Random.Range (0, ObjProfile.Length);
-		GameObject obj = Instantiate (ObjMore) as GameObject;
+		GameObject obj = Instantiate (ObjMore);
 		obj.GetComponent<itemMoreGame> ().init (ObjProfile [num]._package, ObjProfile [num]._sprite, sizeObj, PosObj, this.transform);
 	}
 }
