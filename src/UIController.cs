@@ -172,8 +172,7 @@ public class UIController : MonoBehaviour {
     }
 
     public void Replay() {
-        string curLevelName = Application.loadedLevelName;
-        Application.LoadLevel(curLevelName);
+        Application.LoadLevel(Application.loadedLevelName);
     }
 
     public void BackToMenu() {
